@@ -14,10 +14,11 @@ public static class LocalizationManager {
         CurrentLanguage = "English";
     }
     /// <summary>
-    /// Only calls ApplyLanguage on each subscriber. It does not set CurrentLanguage, so callers set
-    /// that first. A window subscribed twice is called twice.
+    /// Sets CurrentLanguage to lang, then calls ApplyLanguage on each subscriber. A window
+    /// subscribed twice is called twice.
     /// </summary>
     public static void NotifyLanguageChanged(string lang) {
+        CurrentLanguage = lang;
         foreach (var l in localized)
             l.ApplyLanguage();
     }
@@ -54,7 +55,7 @@ public static class LocalizationManager {
     /// files.
     /// </summary>
     public static string GetLanguageFilePath() {
-        return Folder + "\\" + LocalizationManager.CurrentLanguage + ".txt";
+        return Path.Combine(Folder, LocalizationManager.CurrentLanguage + ".txt");
     }
     /// <summary>
     /// The Localization folder beside the executing assembly.
@@ -63,7 +64,7 @@ public static class LocalizationManager {
         get {
             var path = Assembly.GetExecutingAssembly().Location;
             var folder = Directory.GetParent(path).FullName;
-            return folder + "\\Localization";
+            return Path.Combine(folder, "Localization");
         }
     }
 }

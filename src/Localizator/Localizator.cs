@@ -62,7 +62,7 @@ namespace Localizator
 		
 		public static string GetLanguageFile()
 		{			
-			return GetLanguageDir() + "\\" + CurrentLanguage + ".txt";
+			return Path.Combine(GetLanguageDir(), CurrentLanguage + ".txt");
 		}
 		
 		private static string GetLanguageDir()
@@ -70,7 +70,7 @@ namespace Localizator
 			// This resolves from this assembly's location, not the launching program's.
 			var executablePath = typeof(Localizator).Assembly.Location;
 			var executableDir = Directory.GetParent(executablePath).FullName;
-			return executableDir + "\\Localization";
+			return Path.Combine(executableDir, "Localization");
 		}
 
 		static readonly List<ILocalizable> localizables;

@@ -7,12 +7,10 @@ public class LanguageTests {
     static readonly string Folder =
         Path.Combine(Path.GetDirectoryName(typeof(LocalizationManager).Assembly.Location), "Localization");
 
-    // Installs one file per language, whose text 1001 is the language's name.
-    static void Install(params string[] languages) {
-        if (Directory.Exists(Folder))
-            Directory.Delete(Folder, true);
+    // Installs English.txt and French.txt, whose text 1001 is the language's name.
+    static void Install() {
         Directory.CreateDirectory(Folder);
-        foreach (var language in languages)
+        foreach (var language in new[] { "English", "French" })
             File.WriteAllText(Path.Combine(Folder, language + ".txt"), "1001 " + language);
     }
 
@@ -31,7 +29,7 @@ public class LanguageTests {
 
     [Fact]
     public void InstalledLanguagesAreListedWithoutExtension() {
-        Install("English", "French");
+        Install();
         var names = LocalizationManager.GetLanguageNames();
         var available = Localizator.Localizator.GetAvailableLanguages();
         Array.Sort(names);
@@ -45,7 +43,7 @@ public class LanguageTests {
 
     [Fact]
     public void NotifiedWindowsShowTheNewLanguage() {
-        Install("English", "French");
+        Install();
         LocalizationManager.CurrentLanguage = "English";
         var twice = new Window();
         var gone = new Window();
@@ -62,7 +60,7 @@ public class LanguageTests {
 
     [Fact]
     public void ChangedLanguageReachesRegisteredWindows() {
-        Install("English", "French");
+        Install();
         Localizator.Localizator.CurrentLanguage = "English";
         var window = new Window();
         var gone = new Window();

@@ -28,11 +28,10 @@ public static class StringTableLoader {
 
         }
     }
-    static string read(Assembly asm, string fileName) {
-        var stream = asm.GetManifestResourceStream(fileName);
-        asm.GetManifestResourceNames();
+    static string read(Assembly asm, string name) {
+        var stream = asm.GetManifestResourceStream(name);
         if (stream == null) {
-            throw new ApplicationException(string.Format("Resource {0} not found.", fileName));
+            throw new ApplicationException(string.Format("Resource {0} not found.", name));
         }
         var reader = new StreamReader(stream);
         string result = reader.ReadToEnd();

@@ -98,14 +98,14 @@ public static class StringTableLoader {
     public static string TranslateFormat(this string s, int ID, params object[] args) {
         try {
             if (dictionary != null && dictionary.ContainsKey(ID))
-                return fix(dictionary[ID], args);
-            return fix(s, args);
+                return Format(dictionary[ID], args);
+            return Format(s, args);
         } catch {
-            return fix(s, args);
+            return Format(s, args);
         }
     }
     public static string Translate(int ID, string fallback) => fallback.TranslateFormat(ID);
-    static string fix(string s, params object[] args) {
+    static string Format(string s, params object[] args) {
         try {
             if (args.Length > 0) return string.Format(s, args);
             return s;

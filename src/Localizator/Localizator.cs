@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace Localizator
 {

@@ -66,9 +66,9 @@ namespace Localizator
 		private static string GetLanguageDir()
 		{
 			// This resolves from this assembly's location, not the launching program's.
-			var executablePath = typeof(Localizator).Assembly.Location;
-			var executableDir = Directory.GetParent(executablePath).FullName;
-			return Path.Combine(executableDir, "Localization");
+			var assemblyPath = typeof(Localizator).Assembly.Location;
+			var assemblyDir = Directory.GetParent(assemblyPath).FullName;
+			return Path.Combine(assemblyDir, "Localization");
 		}
 
 		static readonly List<ILocalizable> localizables;

@@ -1,4 +1,4 @@
-/// <summary>Methods for performing localizeable widget operations.</summary>
+/// <summary>A window that LocalizationManager tells when the language changes.</summary>
 public interface ILocalizable {
     /// <summary>
     /// Called on each subscriber when the language changes.
